@@ -15,7 +15,7 @@ namespace BepInEx
     [AttributeUsage(AttributeTargets.Class)]
     public class BepInPlugin : Attribute
     {
-        public BepInPlugin(string GUID, string Name, string Version)
+        public BepInPlugin(string guid, string name, string version)
         {
         }
     }
@@ -28,7 +28,7 @@ namespace BepInEx
             HardDependency = 1
         }
 
-        public BepInDependency(string DependencyGUID, DependencyFlags Flags)
+        public BepInDependency(string dependencyGuid, DependencyFlags flags)
         {
         }
     }

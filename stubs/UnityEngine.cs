@@ -73,9 +73,7 @@ namespace UnityEngine
 
         public Color GetColor(string property)
         {
-            Color color;
-            colors.TryGetValue(property, out color);
-            return color;
+            return Get(colors, property);
         }
 
         public void SetFloat(string property, float value)
@@ -85,9 +83,7 @@ namespace UnityEngine
 
         public float GetFloat(string property)
         {
-            float value;
-            floats.TryGetValue(property, out value);
-            return value;
+            return Get(floats, property);
         }
 
         public void SetTexture(string property, Texture texture)
@@ -97,9 +93,14 @@ namespace UnityEngine
 
         public Texture GetTexture(string property)
         {
-            Texture texture;
-            textures.TryGetValue(property, out texture);
-            return texture;
+            return Get(textures, property);
+        }
+
+        private static T Get<T>(Dictionary<string, T> table, string property)
+        {
+            T value;
+            table.TryGetValue(property, out value);
+            return value;
         }
 
         protected override Object Copy()
