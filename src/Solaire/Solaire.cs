@@ -508,7 +508,7 @@ namespace Solaire
             //assign texture
             uvMat.SetColor("_Color", Color.white);
             uvMat.SetTexture("_MainTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_MainTex"));
-            uvMat.SetColor("_EmColor", new Color(1f, 1f, 1f));
+            uvMat.SetColor("_EmColor", Color.white);
             uvMat.SetFloat("_EmPower", 0);
             uvMat.SetTexture("_EmTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_EmissionMap"));
             uvMat.SetTexture("_NormalTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_BumpMap"));
