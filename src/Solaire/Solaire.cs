@@ -44,30 +44,30 @@ namespace Solaire
         public static ConfigEntry<string> BlackknightWP;
         public static ConfigEntry<string> RingedknightWP;
 
-        public static AssetBundle MainAssetBundle = null;
-        public static AssetBundleResourcesProvider Provider;
-        public static AssetBundle MainAssetBundle1 = null;
-        public static AssetBundleResourcesProvider Provider1;
-        public static AssetBundle MainAssetBundle2 = null;
-        public static AssetBundleResourcesProvider Provider2;
-        public static AssetBundle MainAssetBundle3 = null;
-        public static AssetBundleResourcesProvider Provider3;
-        public static AssetBundle MainAssetBundle4 = null;
-        public static AssetBundleResourcesProvider Provider4;
-        public static AssetBundle MainAssetBundle5 = null;
-        public static AssetBundleResourcesProvider Provider5;
-        public static AssetBundle MainAssetBundle6 = null;
-        public static AssetBundleResourcesProvider Provider6;
-        public static AssetBundle MainAssetBundle7 = null;
-        public static AssetBundleResourcesProvider Provider7;
-        public static AssetBundle MainAssetBundle8 = null;
-        public static AssetBundleResourcesProvider Provider8;
-        public static AssetBundle MainAssetBundle9 = null;
-        public static AssetBundleResourcesProvider Provider9;
-        public static AssetBundle MainAssetBundle10 = null;
-        public static AssetBundleResourcesProvider Provider10;
-        public static AssetBundle MainAssetBundle11 = null;
-        public static AssetBundleResourcesProvider Provider11;
+        public static AssetBundle SolaireAssetBundle = null;
+        public static AssetBundleResourcesProvider SolaireProvider;
+        public static AssetBundle ArtoriasAssetBundle = null;
+        public static AssetBundleResourcesProvider ArtoriasProvider;
+        public static AssetBundle FaraamAssetBundle = null;
+        public static AssetBundleResourcesProvider FaraamProvider;
+        public static AssetBundle OrnsteinAssetBundle = null;
+        public static AssetBundleResourcesProvider OrnsteinProvider;
+        public static AssetBundle BlackKnightAssetBundle = null;
+        public static AssetBundleResourcesProvider BlackKnightProvider;
+        public static AssetBundle GiantDadAssetBundle = null;
+        public static AssetBundleResourcesProvider GiantDadProvider;
+        public static AssetBundle PursuerAssetBundle = null;
+        public static AssetBundleResourcesProvider PursuerProvider;
+        public static AssetBundle HavelAssetBundle = null;
+        public static AssetBundleResourcesProvider HavelProvider;
+        public static AssetBundle WraithAssetBundle = null;
+        public static AssetBundleResourcesProvider WraithProvider;
+        public static AssetBundle RingedKnightAssetBundle = null;
+        public static AssetBundleResourcesProvider RingedKnightProvider;
+        public static AssetBundle GwynAssetBundle = null;
+        public static AssetBundleResourcesProvider GwynProvider;
+        public static AssetBundle AbyssWatcherAssetBundle = null;
+        public static AssetBundleResourcesProvider AbyssWatcherProvider;
 
         
 
@@ -117,111 +117,111 @@ namespace Solaire
             BlackknightWP = BlackKnightWeapons.Bind<string>(new ConfigDefinition("Choose which weapon the skin Black Knight will wield", "Weapon"), "BKGA", new ConfigDescription("Options: BKGA, BKGS, BKS, BKH"));
             RingedknightWP = RingedKnightWeapons.Bind<string>(new ConfigDefinition("Choose which weapon the skin Ringed Knight will wield", "Weapon"), "RKPGS", new ConfigDescription("Options: RKPGS, RKS, RKSS"));
 
-            if (MainAssetBundle == null)
+            if (SolaireAssetBundle == null)
             {
                 using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.solaire"))
                 {
-                    MainAssetBundle = AssetBundle.LoadFromStream(assetStream);
-                    Provider = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle);
+                    SolaireAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    SolaireProvider = new AssetBundleResourcesProvider("@Solaire", SolaireAssetBundle);
                 }
             }
 
-            if (MainAssetBundle1 == null)
+            if (ArtoriasAssetBundle == null)
             {
-                using (var assetStream1 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.artorias"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.artorias"))
                 {
-                    MainAssetBundle1 = AssetBundle.LoadFromStream(assetStream1);
-                    Provider1 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle1);
+                    ArtoriasAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    ArtoriasProvider = new AssetBundleResourcesProvider("@Solaire", ArtoriasAssetBundle);
                 }
             }
 
-            if (MainAssetBundle2 == null)
+            if (FaraamAssetBundle == null)
             {
-                using (var assetStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.faraam"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.faraam"))
                 {
-                    MainAssetBundle2 = AssetBundle.LoadFromStream(assetStream2);
-                    Provider2 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle2);
+                    FaraamAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    FaraamProvider = new AssetBundleResourcesProvider("@Solaire", FaraamAssetBundle);
                 }
             }
 
-            if (MainAssetBundle3 == null)
+            if (OrnsteinAssetBundle == null)
             {
-                using (var assetStream3 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.ornstein"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.ornstein"))
                 {
-                    MainAssetBundle3 = AssetBundle.LoadFromStream(assetStream3);
-                    Provider3 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle3);
+                    OrnsteinAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    OrnsteinProvider = new AssetBundleResourcesProvider("@Solaire", OrnsteinAssetBundle);
                 }
             }
 
-            if (MainAssetBundle4 == null)
+            if (BlackKnightAssetBundle == null)
             {
-                using (var assetStream4 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.blackknight"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.blackknight"))
                 {
-                    MainAssetBundle4 = AssetBundle.LoadFromStream(assetStream4);
-                    Provider4 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle4);
+                    BlackKnightAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    BlackKnightProvider = new AssetBundleResourcesProvider("@Solaire", BlackKnightAssetBundle);
                 }
             }
 
-            if (MainAssetBundle5 == null)
+            if (GiantDadAssetBundle == null)
             {
-                using (var assetStream5 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.giantdad"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.giantdad"))
                 {
-                    MainAssetBundle5 = AssetBundle.LoadFromStream(assetStream5);
-                    Provider5 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle5);
+                    GiantDadAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    GiantDadProvider = new AssetBundleResourcesProvider("@Solaire", GiantDadAssetBundle);
                 }
             }
 
-            if (MainAssetBundle6 == null)
+            if (PursuerAssetBundle == null)
             {
-                using (var assetStream6 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.pursuer"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.pursuer"))
                 {
-                    MainAssetBundle6 = AssetBundle.LoadFromStream(assetStream6);
-                    Provider6 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle6);
+                    PursuerAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    PursuerProvider = new AssetBundleResourcesProvider("@Solaire", PursuerAssetBundle);
                 }
             }
 
-            if (MainAssetBundle7 == null)
+            if (HavelAssetBundle == null)
             {
-                using (var assetStream7 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.havel"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.havel"))
                 {
-                    MainAssetBundle7 = AssetBundle.LoadFromStream(assetStream7);
-                    Provider7 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle7);
+                    HavelAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    HavelProvider = new AssetBundleResourcesProvider("@Solaire", HavelAssetBundle);
                 }
             }
 
-            if (MainAssetBundle8 == null)
+            if (WraithAssetBundle == null)
             {
-                using (var assetStream8 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.wraith"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.wraith"))
                 {
-                    MainAssetBundle8 = AssetBundle.LoadFromStream(assetStream8);
-                    Provider8 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle8);
+                    WraithAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    WraithProvider = new AssetBundleResourcesProvider("@Solaire", WraithAssetBundle);
                 }
             }
 
-            if (MainAssetBundle9 == null)
+            if (RingedKnightAssetBundle == null)
             {
-                using (var assetStream9 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.ringedknight"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.ringedknight"))
                 {
-                    MainAssetBundle9 = AssetBundle.LoadFromStream(assetStream9);
-                    Provider9 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle9);
+                    RingedKnightAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    RingedKnightProvider = new AssetBundleResourcesProvider("@Solaire", RingedKnightAssetBundle);
                 }
             }
 
-            if (MainAssetBundle10 == null)
+            if (GwynAssetBundle == null)
             {
-                using (var assetStream10 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.gwyn"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.gwyn"))
                 {
-                    MainAssetBundle10 = AssetBundle.LoadFromStream(assetStream10);
-                    Provider10 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle10);
+                    GwynAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    GwynProvider = new AssetBundleResourcesProvider("@Solaire", GwynAssetBundle);
                 }
             }
 
-            if (MainAssetBundle11 == null)
+            if (AbyssWatcherAssetBundle == null)
             {
-                using (var assetStream11 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.abysswatcher"))
+                using (var assetStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Solaire.abysswatcher"))
                 {
-                    MainAssetBundle11 = AssetBundle.LoadFromStream(assetStream11);
-                    Provider11 = new AssetBundleResourcesProvider("@Solaire", MainAssetBundle11);
+                    AbyssWatcherAssetBundle = AssetBundle.LoadFromStream(assetStream);
+                    AbyssWatcherProvider = new AssetBundleResourcesProvider("@Solaire", AbyssWatcherAssetBundle);
                 }
             }
 
@@ -291,11 +291,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", SolaireAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.yellow);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", SolaireAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", SolaireAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_SOLAIRE_SKIN_NAME", "Solaire");
@@ -308,18 +308,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle.LoadAsset<Material>("armor");
+            newRenderers[1].defaultMaterial = SolaireAssetBundle.LoadAsset<Material>("armor");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle.LoadAsset<Sprite>("portrait"),
+                Icon = SolaireAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle.LoadAsset<Mesh>("armor"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = SolaireAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = SolaireAssetBundle.LoadAsset<Mesh>("armor"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_SOLAIRE_SKIN_NAME",
@@ -345,11 +345,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle1.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", ArtoriasAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", new Color(0.3f, 0.1f, 0.4f));
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle1.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle1.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", ArtoriasAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", ArtoriasAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_ARTORIAS_SKIN_NAME", "Artorias");
@@ -362,18 +362,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle1.LoadAsset<Material>("cloth");
+            newRenderers[1].defaultMaterial = ArtoriasAssetBundle.LoadAsset<Material>("cloth");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle1.LoadAsset<Sprite>("portrait"),
+                Icon = ArtoriasAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle1.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle1.LoadAsset<Mesh>("cloth"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = ArtoriasAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = ArtoriasAssetBundle.LoadAsset<Mesh>("cloth"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_ARTORIAS_SKIN_NAME",
@@ -399,11 +399,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle2.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", FaraamAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.cyan);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle2.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle2.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", FaraamAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", FaraamAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_FARAAM_SKIN_NAME", "Faraam");
@@ -416,18 +416,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle2.LoadAsset<Material>("fur");
+            newRenderers[1].defaultMaterial = FaraamAssetBundle.LoadAsset<Material>("fur");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle2.LoadAsset<Sprite>("portrait"),
+                Icon = FaraamAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle2.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle2.LoadAsset<Mesh>("fur"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = FaraamAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = FaraamAssetBundle.LoadAsset<Mesh>("fur"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_FARAAM_SKIN_NAME",
@@ -453,11 +453,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle3.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", OrnsteinAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.yellow);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle3.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle3.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", OrnsteinAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", OrnsteinAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_ORNSTEIN_SKIN_NAME", "Ornstein");
@@ -470,18 +470,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle3.LoadAsset<Material>("hair");
+            newRenderers[1].defaultMaterial = OrnsteinAssetBundle.LoadAsset<Material>("hair");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle3.LoadAsset<Sprite>("portrait"),
+                Icon = OrnsteinAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle3.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle3.LoadAsset<Mesh>("hair"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = OrnsteinAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = OrnsteinAssetBundle.LoadAsset<Mesh>("hair"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_ORNSTEIN_SKIN_NAME",
@@ -507,11 +507,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", BlackKnightAssetBundle.LoadAsset<Material>("knight").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.white);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle4.LoadAsset<Material>("knight").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", BlackKnightAssetBundle.LoadAsset<Material>("knight").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", BlackKnightAssetBundle.LoadAsset<Material>("knight").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_BLACKKNIGHT_SKIN_NAME", "Black Knight");
@@ -524,18 +524,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle4.LoadAsset<Material>("skirt");
+            newRenderers[1].defaultMaterial = BlackKnightAssetBundle.LoadAsset<Material>("skirt");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle4.LoadAsset<Sprite>("portrait"),
+                Icon = BlackKnightAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle4.LoadAsset<Mesh>(BlackknightWP.Value), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle4.LoadAsset<Mesh>("skirt"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = BlackKnightAssetBundle.LoadAsset<Mesh>(BlackknightWP.Value), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = BlackKnightAssetBundle.LoadAsset<Mesh>("skirt"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_BLACKKNIGHT_SKIN_NAME",
@@ -561,11 +561,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle10.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", GwynAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", new Color(0.9f, 0.6f, 0.3f));
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle10.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle10.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", GwynAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", GwynAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_GWYN_SKIN_NAME", "Gwyn, Lord of Cinder");
@@ -578,18 +578,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle10.LoadAsset<Material>("beard");
+            newRenderers[1].defaultMaterial = GwynAssetBundle.LoadAsset<Material>("beard");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle10.LoadAsset<Sprite>("portrait"),
+                Icon = GwynAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle10.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle10.LoadAsset<Mesh>("beard"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = GwynAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = GwynAssetBundle.LoadAsset<Mesh>("beard"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_GWYN_SKIN_NAME",
@@ -615,11 +615,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle6.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", PursuerAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.red);
             uvMat.SetFloat("_EmPower", 1.4f);
-            uvMat.SetTexture("_EmTex", MainAssetBundle6.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle6.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", PursuerAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", PursuerAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_PURSUER_SKIN_NAME", "Pursuer");
@@ -632,18 +632,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle6.LoadAsset<Material>("mail");
+            newRenderers[1].defaultMaterial = PursuerAssetBundle.LoadAsset<Material>("mail");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle6.LoadAsset<Sprite>("portrait"),
+                Icon = PursuerAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle6.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle6.LoadAsset<Mesh>("mail"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = PursuerAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = PursuerAssetBundle.LoadAsset<Mesh>("mail"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_PURSUER_SKIN_NAME",
@@ -669,11 +669,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle5.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", GiantDadAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.yellow);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle5.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle5.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", GiantDadAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", GiantDadAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_GIANTDAD_SKIN_NAME", "Giant Dad");
@@ -686,18 +686,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle5.LoadAsset<Material>("cloth");
+            newRenderers[1].defaultMaterial = GiantDadAssetBundle.LoadAsset<Material>("cloth");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle5.LoadAsset<Sprite>("portrait"),
+                Icon = GiantDadAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle5.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle5.LoadAsset<Mesh>("cloth"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = GiantDadAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = GiantDadAssetBundle.LoadAsset<Mesh>("cloth"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_GIANTDAD_SKIN_NAME",
@@ -723,11 +723,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle7.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", HavelAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.white);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle7.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle7.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", HavelAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", HavelAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_HAVEL_SKIN_NAME", "Havel");
@@ -740,18 +740,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle7.LoadAsset<Material>("chains");
+            newRenderers[1].defaultMaterial = HavelAssetBundle.LoadAsset<Material>("chains");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle7.LoadAsset<Sprite>("portrait"),
+                Icon = HavelAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle7.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle7.LoadAsset<Mesh>("chains"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = HavelAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = HavelAssetBundle.LoadAsset<Mesh>("chains"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_HAVEL_SKIN_NAME",
@@ -777,11 +777,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle8.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", WraithAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", Color.white);
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle8.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle8.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", WraithAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", WraithAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_DARKWRAITH_SKIN_NAME", "Darkwraith");
@@ -794,18 +794,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle8.LoadAsset<Material>("skull");
+            newRenderers[1].defaultMaterial = WraithAssetBundle.LoadAsset<Material>("skull");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle8.LoadAsset<Sprite>("portrait"),
+                Icon = WraithAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle8.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle8.LoadAsset<Mesh>("skull"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = WraithAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = WraithAssetBundle.LoadAsset<Mesh>("skull"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_DARKWRAITH_SKIN_NAME",
@@ -831,11 +831,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle9.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", RingedKnightAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", new Color(0.9f, 0.6f, 0.3f));
             uvMat.SetFloat("_EmPower", 1.4f);
-            uvMat.SetTexture("_EmTex", MainAssetBundle9.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle9.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", RingedKnightAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", RingedKnightAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_RINGEDKNIGHT_SKIN_NAME", "Ringed Knight");
@@ -848,18 +848,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle9.LoadAsset<Material>("cape");
+            newRenderers[1].defaultMaterial = RingedKnightAssetBundle.LoadAsset<Material>("cape");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle9.LoadAsset<Sprite>("portrait"),
+                Icon = RingedKnightAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle9.LoadAsset<Mesh>(RingedknightWP.Value), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle9.LoadAsset<Mesh>("cape"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = RingedKnightAssetBundle.LoadAsset<Mesh>(RingedknightWP.Value), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = RingedKnightAssetBundle.LoadAsset<Mesh>("cape"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_RINGEDKNIGHT_SKIN_NAME",
@@ -885,11 +885,11 @@ namespace Solaire
             Material uvMat = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             //assign texture
             uvMat.SetColor("_Color", Color.white);
-            uvMat.SetTexture("_MainTex", MainAssetBundle11.LoadAsset<Material>("body").GetTexture("_MainTex"));
+            uvMat.SetTexture("_MainTex", AbyssWatcherAssetBundle.LoadAsset<Material>("body").GetTexture("_MainTex"));
             uvMat.SetColor("_EmColor", new Color(0.9f, 0.6f, 0.3f));
             uvMat.SetFloat("_EmPower", 0);
-            uvMat.SetTexture("_EmTex", MainAssetBundle11.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
-            uvMat.SetTexture("_NormalTex", MainAssetBundle11.LoadAsset<Material>("body").GetTexture("_BumpMap"));
+            uvMat.SetTexture("_EmTex", AbyssWatcherAssetBundle.LoadAsset<Material>("body").GetTexture("_EmissionMap"));
+            uvMat.SetTexture("_NormalTex", AbyssWatcherAssetBundle.LoadAsset<Material>("body").GetTexture("_BumpMap"));
             uvMat.SetFloat("_NormalStrength", 1f);
 
             LanguageAPI.Add("PALADINBODY_ABYSSWATCHER_SKIN_NAME", "Abyss Watcher");
@@ -902,18 +902,18 @@ namespace Solaire
             CharacterModel.RendererInfo[] newRenderers = new CharacterModel.RendererInfo[baseRenderers.Length];
             baseRenderers.CopyTo(newRenderers, 0);
             newRenderers[0].defaultMaterial = uvMat;
-            newRenderers[1].defaultMaterial = MainAssetBundle11.LoadAsset<Material>("cape");
+            newRenderers[1].defaultMaterial = AbyssWatcherAssetBundle.LoadAsset<Material>("cape");
 
             //new skindef
             LoadoutAPI.SkinDefInfo skinDefInfo = new LoadoutAPI.SkinDefInfo
             {
                 BaseSkins = new SkinDef[] { skinController.skins[0] },
                 GameObjectActivations = new SkinDef.GameObjectActivation[0],
-                Icon = MainAssetBundle11.LoadAsset<Sprite>("portrait"),
+                Icon = AbyssWatcherAssetBundle.LoadAsset<Sprite>("portrait"),
                 MeshReplacements = new SkinDef.MeshReplacement[]
                 {
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle11.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
-                    new SkinDef.MeshReplacement{mesh = MainAssetBundle11.LoadAsset<Mesh>("cape"), renderer = baseRenderers[1].renderer}
+                    new SkinDef.MeshReplacement{mesh = AbyssWatcherAssetBundle.LoadAsset<Mesh>("body"), renderer = baseRenderers[0].renderer},
+                    new SkinDef.MeshReplacement{mesh = AbyssWatcherAssetBundle.LoadAsset<Mesh>("cape"), renderer = baseRenderers[1].renderer}
                 },
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
                 Name = "PALADINBODY_ABYSSWATCHER_SKIN_NAME",

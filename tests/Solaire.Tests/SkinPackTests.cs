@@ -59,14 +59,14 @@ namespace Solaire.Tests
         [Fact]
         public void WeaponFilesChooseTheFirstMesh()
         {
-            Assert.Same(global::Solaire.Solaire.MainAssetBundle4.LoadAsset<Mesh>("BKS"), Skin("Black Knight").meshReplacements[0].mesh);
-            Assert.Same(global::Solaire.Solaire.MainAssetBundle9.LoadAsset<Mesh>("RKPGS"), Skin("Ringed Knight").meshReplacements[0].mesh);
+            Assert.Same(global::Solaire.Solaire.BlackKnightAssetBundle.LoadAsset<Mesh>("BKS"), Skin("Black Knight").meshReplacements[0].mesh);
+            Assert.Same(global::Solaire.Solaire.RingedKnightAssetBundle.LoadAsset<Mesh>("RKPGS"), Skin("Ringed Knight").meshReplacements[0].mesh);
         }
 
         [Fact]
         public void SkinMaterialsCopyTheCommandosAndTakeTheBundlesAssets()
         {
-            AssetBundle bundle = global::Solaire.Solaire.MainAssetBundle6;
+            AssetBundle bundle = global::Solaire.Solaire.PursuerAssetBundle;
             Material body = bundle.LoadAsset<Material>("body");
             SkinDef pursuer = Skin("Pursuer");
             Material commando = Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial;
